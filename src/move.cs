@@ -156,6 +156,8 @@ public class move : MonoBehaviour {
         yield return new WaitForSeconds(2f);
         foreach(GameObject item in items)
         {
+            // Placed pieces are destroyed.
+            if (item == null) continue;
             GameObject temp;
             temp= GameObject.Find(item.name+"pos");
             if (temp != null)

@@ -39,6 +39,8 @@ public class PuzzleTests : Play {
 		Do("wait 0.2");
 		Assert.Equal(At("p2pos"), At("p2"));
 		Assert.Equal(0.5f, Scale("p2"));
+		Do("touch -5.3 2", "drag 3 -2", "release", "wait 2.1", "touch -5.3 0", "drag 1 1", "release", "wait 2.1");
+		Assert.Equal(At("p2pos"), At("p2"));
 	}
 
 	[Fact]

@@ -27,7 +27,18 @@ namespace UnityEngine {
 	}
 
 	public class Object {
-		public string name;
+		string objectName;
+		bool destroyed;
+		public string name {
+			get => destroyed ? throw new MissingReferenceException(GetType().Name + " has been destroyed") : objectName;
+			set => objectName = value;
+		}
+
+		// As in the engine, a destroyed object equals null.
+		public static bool operator ==(Object a, Object b) => (a is null || a.destroyed) && (b is null || b.destroyed) || (object)a == b;
+		public static bool operator !=(Object a, Object b) => !(a == b);
+		public override bool Equals(object o) => base.Equals(o);
+		public override int GetHashCode() => base.GetHashCode();
 
 		public static GameObject Instantiate(GameObject original) {
 			var copy = new GameObject(original.name + "(Clone)") { tag = original.tag };
@@ -44,6 +55,7 @@ namespace UnityEngine {
 		}
 
 		public static void Destroy(Object o) {
+			o.destroyed = true;
 			if (o is Component c) c.gameObject.components.Remove(c);
 			else Host.scene.Remove((GameObject)o);
 		}
@@ -130,6 +142,10 @@ namespace UnityEngine {
 			try { action(); }
 			catch (Exception e) { e = e.InnerException ?? e; Console.WriteLine(e.GetType().Name + ": " + e.Message); }
 		}
+	}
+
+	public class MissingReferenceException : Exception {
+		public MissingReferenceException(string message) : base(message) { }
 	}
 
 	public class WaitForSeconds {
