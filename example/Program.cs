@@ -118,8 +118,11 @@ public static class Program {
 		Utility();
 	}
 
-	static void Outline(string name, float y) =>
-		Make(name, 3, y, "Cartton").AddComponent<SpriteRenderer>().color = new Color(0.5f, 0.5f, 0.5f, 1);
+	static void Outline(string name, float y) {
+		var outline = Make(name, 3, y, "Cartton");
+		outline.AddComponent<Collider>();
+		outline.AddComponent<SpriteRenderer>().color = new Color(0.5f, 0.5f, 0.5f, 1);
+	}
 
 	static GameObject Effect(string name) {
 		var effect = Host.Prefab(new GameObject(name));

@@ -71,7 +71,8 @@ public class move : MonoBehaviour {
                 // A piece named X is paired with the object named target_X.
                 target = GameObject.Find("target_" + obj.gameObject.name);
             
-                if (obj.tag.Equals("Cartton"))
+                // A target_ outline shares the tag but has no target_ of its own.
+                if (obj.tag.Equals("Cartton") && target != null)
                 {
 
                     dis = Vector3.Distance(obj.transform.position, target.transform.position);

@@ -5,8 +5,9 @@ using Xunit;
 public class PuzzleTests : Play {
 	public PuzzleTests() => Do("click menu levels", "click lvl1 start", "wait 0.1");
 
-	string Win() => Do("touch -5.3 2", "drag 3 -2", "release", "touch -5.3 0", "drag 3 2", "release",
-		"touch -5.3 -2", "drag 3 0", "release");
+	// Two seconds after each release every piece goes back, so the player waits before the next one.
+	string Win() => Do("touch -5.3 2", "drag 3 -2", "release", "wait 2.1", "touch -5.3 0", "drag 3 2", "release",
+		"wait 2.1", "touch -5.3 -2", "drag 3 0", "release");
 
 	[Fact]
 	public void OpeningLinesUpSmallPiecesBesideThePanel() {
@@ -45,7 +46,7 @@ public class PuzzleTests : Play {
 
 	[Fact]
 	public void TouchingEmptySpaceOrAnOutlineMovesNothing() {
-		Assert.Equal("", Do("touch 0 0", "drag 3 2", "release", "touch 3 0", "release", "wait 2.1"));
+		Assert.Equal("", Do("touch 0 0", "drag 3 2", "drag 0 -4", "release", "wait 2.1"));
 		Assert.Equal(0.4f, Scale("p2"));
 	}
 
