@@ -11,8 +11,8 @@ public class Navigation_mainmenu : MonoBehaviour
     public AudioClip splash;
     void Start()
     {
-        // -1 keeps the screen from dimming while the menu is open.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen from dimming while the menu is open.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         play = GameObject.Find("play");
         board = GameObject.Find("more");
         board1 = GameObject.Find("review");

@@ -25,7 +25,7 @@ public class move : MonoBehaviour {
     // Use this for initialization
     void Start () {
         items = GameObject.FindGameObjectsWithTag("Cartton");
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         foreach (GameObject item in items)
         {
             // Pieces start at scale 0.4; target_ outlines keep their own scale.
