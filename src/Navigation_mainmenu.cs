@@ -84,9 +84,9 @@ public class Navigation_mainmenu : MonoBehaviour
         iTween.PunchScale(play, new Vector3(0.2f, 0.2f, 0), 2);
         iTween.PunchPosition(board, new Vector3(0.8f, 0, 0), 2);
         iTween.PunchPosition(board1, new Vector3(0.8f, 0, 0), 2);
-        foreach (GameObject items in btns)
+        foreach (GameObject btn in btns)
         {
-            iTween.PunchScale(items, new Vector3(0.2f, 0.2f, 0), 2);
+            iTween.PunchScale(btn, new Vector3(0.2f, 0.2f, 0), 2);
         }
         StartCoroutine(button_pop());
     }

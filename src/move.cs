@@ -107,9 +107,9 @@ public class move : MonoBehaviour {
                     // The prefab's particle colours are set before Instantiate, so the burst
                     // copies the popped balloon's colour.
                     parti = effect1.GetComponentsInChildren<ParticleSystem>();
-                    foreach(ParticleSystem items in parti)
+                    foreach(ParticleSystem particle in parti)
                     {
-                        items.startColor = obj.GetComponent<SpriteRenderer>().color;
+                        particle.startColor = obj.GetComponent<SpriteRenderer>().color;
                     }
                     Instantiate(effect1, obj.transform.position, effect1.transform.rotation);
                     AudioSource audio = GetComponent<AudioSource>();
@@ -159,11 +159,11 @@ public class move : MonoBehaviour {
         {
             // Placed pieces are destroyed.
             if (item == null) continue;
-            GameObject temp;
-            temp= GameObject.Find(item.name+"pos");
-            if (temp != null)
+            GameObject marker;
+            marker= GameObject.Find(item.name+"pos");
+            if (marker != null)
             {
-                item.transform.position = temp.transform.position;
+                item.transform.position = marker.transform.position;
                 item.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
             }
         }
