@@ -3,8 +3,8 @@ using System.Collections;
 
 public class Navigation_mainmenu : MonoBehaviour 
 {
-    GameObject board;
-    GameObject board1;
+    GameObject moreButton;
+    GameObject reviewButton;
     GameObject play;
     GameObject[] btns;
     public GameObject admobPrefab;
@@ -14,10 +14,10 @@ public class Navigation_mainmenu : MonoBehaviour
         // Keeps the screen from dimming while the menu is open.
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
         play = GameObject.Find("play");
-        board = GameObject.Find("more");
-        board1 = GameObject.Find("review");
+        moreButton = GameObject.Find("more");
+        reviewButton = GameObject.Find("review");
         // Prepares iTween on the more button before the first punch runs.
-        iTween.Init(board);
+        iTween.Init(moreButton);
         GameObject plugin = GameObject.FindGameObjectWithTag("Plugin");
         btns = GameObject.FindGameObjectsWithTag("btns");
         StartCoroutine(button_pop());
@@ -82,8 +82,8 @@ public class Navigation_mainmenu : MonoBehaviour
      
         yield return new WaitForSeconds(.001f);
         iTween.PunchScale(play, new Vector3(0.2f, 0.2f, 0), 2);
-        iTween.PunchPosition(board, new Vector3(0.8f, 0, 0), 2);
-        iTween.PunchPosition(board1, new Vector3(0.8f, 0, 0), 2);
+        iTween.PunchPosition(moreButton, new Vector3(0.8f, 0, 0), 2);
+        iTween.PunchPosition(reviewButton, new Vector3(0.8f, 0, 0), 2);
         foreach (GameObject btn in btns)
         {
             iTween.PunchScale(btn, new Vector3(0.2f, 0.2f, 0), 2);
