@@ -16,7 +16,7 @@ public class move : MonoBehaviour {
     public int cnt = 0;
     int ballon_cnt = 0;
     bool call = false;
-    Color[] c = {Color.cyan, Color.green, Color.yellow, Color.white};
+    Color[] colors = {Color.cyan, Color.green, Color.yellow, Color.white};
     public GameObject ballon;
     public GameObject effect;
     public GameObject effect1;
@@ -137,7 +137,7 @@ public class move : MonoBehaviour {
     {
         for (int i = 1; i <= 4; i++)
         {
-            ballon.GetComponent<SpriteRenderer>().color = c[Random.Range(0, 4)];
+            ballon.GetComponent<SpriteRenderer>().color = colors[Random.Range(0, 4)];
             Instantiate(ballon, new Vector3(Random.Range(-4.5f,4.5f), gameObject.transform.position.y + 2, 0), ballon.transform.rotation);
             ballon_cnt++;
             yield return new WaitForSeconds(0.7f);
