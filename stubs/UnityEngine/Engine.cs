@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine, which does not run here: only the members the game's scripts call,
-// done plainly enough for every job to run. Host.cs holds the host's side.
+// done plainly enough for the game to run. Host.cs holds the host's side.
 using System;
 using System.Collections;
 using System.Collections.Generic;
