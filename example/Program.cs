@@ -45,9 +45,8 @@ public static class Program {
 	}
 
 	static void Show() {
-		foreach (var o in Host.scene)
-			if (o.activeSelf)
-				Console.WriteLine($"{o.name} {o.tag} {o.transform.position} {o.transform.localScale} {o.GetComponent<SpriteRenderer>()?.color}");
+		foreach (var o in GameObject.Active())
+			Console.WriteLine($"{o.name} {o.tag} {o.transform.position} {o.transform.localScale} {o.GetComponent<SpriteRenderer>()?.color}");
 	}
 
 	static GameObject Make(string name, float x, float y, string tag = "Untagged") {

@@ -98,7 +98,7 @@ namespace UnityEngine {
 		public static GameObject Find(string name) => Active().FirstOrDefault(o => o.name == name);
 		public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
 		public static GameObject[] FindGameObjectsWithTag(string tag) => Active().Where(o => o.tag == tag).ToArray();
-		static IEnumerable<GameObject> Active() => Host.scene.Where(o => o.activeSelf);
+		internal static IEnumerable<GameObject> Active() => Host.scene.Where(o => o.activeSelf);
 	}
 
 	public class Component : Object {
@@ -205,7 +205,7 @@ namespace UnityEngine {
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance) {
 			var p = ray.origin;
 			hit = new RaycastHit { point = new Vector3(p.x, p.y, 0) };
-			hit.collider = Host.scene.Where(o => o.activeSelf).Select(o => o.collider).FirstOrDefault(c => c != null
+			hit.collider = GameObject.Active().Select(o => o.collider).FirstOrDefault(c => c != null
 				&& MathF.Abs(p.x - c.transform.position.x) <= c.transform.localScale.x / 2
 				&& MathF.Abs(p.y - c.transform.position.y) <= c.transform.localScale.y / 2);
 			return hit.collider != null;
